@@ -1,4 +1,4 @@
-// The engine's part: builds the level and walks the player through it.
+// The engine's part: builds the level, walks the player through it.
 using UnityEngine;
 
 var level = new Level();

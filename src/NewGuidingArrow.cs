@@ -49,7 +49,7 @@ public class NewGuidingArrow : MonoBehaviour {
 				
 				UnityEngine.NavMeshPath PathPoints=	agent.path;
 							
-				if(agent.enabled)
+				if(agent.enabled && targetObj)
 				{		
 					agent.CalculatePath(targetObj.transform.position, PathPoints);
 					// Corner 0 is the agent's own position, so corner 1 is the next turn.

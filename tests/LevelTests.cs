@@ -46,5 +46,7 @@ public class LevelTests : Level {
 		Engine.Frame(0);
 		Engine.Frame(0);
 		Assert.StartsWith("270 0 20.10 True", State());
+		arrow.targetObj = null;
+		Engine.Frame(0);
 	}
 }
