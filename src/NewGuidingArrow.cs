@@ -72,7 +72,7 @@ public class NewGuidingArrow : MonoBehaviour {
 			{
 				if(HintsPos.Hints[HintsPos.currentHintnumber].GetComponent<HintDesc>().IsAcTive ||(HintsPos.Hints[HintsPos.currentHintnumber].GetComponent<HintDesc>().ShoutIconHint))
 				{
-					CurrentHint=HintsPos.Hints[HintsPos.currentHintnumber].gameObject.transform;
+					CurrentHint=HintsPos.Hints[HintsPos.currentHintnumber].transform;
 					UnityEngine.NavMeshPath	PathPoints=new UnityEngine.NavMeshPath();
 					if(agent.enabled)
 					{		

@@ -28,7 +28,6 @@ public class GameObject : Object {
 	public string tag;
 	public bool activeSelf = true;
 	public GameObject() { transform = AddComponent<Transform>(); Engine.scene.Add(this); }
-	public GameObject gameObject => this;
 	public void SetActive(bool value) => activeSelf = value;
 	public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
